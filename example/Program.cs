@@ -42,7 +42,7 @@ public static class Program
         items.plush = Add<Image>("Plush");
 
         var bar = Add<SuspicionBar>("SuspicionBar");
-        var fill = bar.fillIamge = bar.gameObject.AddComponent<Image>();
+        var fill = bar.fillImage = bar.gameObject.AddComponent<Image>();
         bar.gameController = Add<GameController>("GameController");
         bar.yarnVariables = variables;
 

@@ -6,7 +6,7 @@ using Yarn.Unity;
 
 public class SuspicionBar : MonoBehaviour
 {
-    public Image fillIamge;
+    public Image fillImage;
     public GameController gameController;
     public InMemoryVariableStorage yarnVariables;
 
@@ -17,7 +17,7 @@ public class SuspicionBar : MonoBehaviour
     }
 
     private void Start() {
-        fillIamge.fillAmount = (float) gameController.Suspicion / (float) gameController.maxSuspicion;
+        fillImage.fillAmount = (float) gameController.Suspicion / (float) gameController.maxSuspicion;
     }
 
     public void Check()
@@ -42,18 +42,18 @@ public class SuspicionBar : MonoBehaviour
 
     IEnumerator IncreaseFillToTarget(float target)
     {
-        var start = fillIamge.fillAmount;
+        var start = fillImage.fillAmount;
         var progress = 0f;
 
         while (progress < 1f)
         {
             progress += (1f / fillStepDuration) * Time.deltaTime;
-            fillIamge.fillAmount = Mathf.Lerp(start, target, progress);
+            fillImage.fillAmount = Mathf.Lerp(start, target, progress);
             yield return null;
         }
-        fillIamge.fillAmount = target;
-        if (fillIamge.fillAmount == 1f) {
-            fillIamge.color = Color.red;
+        fillImage.fillAmount = target;
+        if (fillImage.fillAmount == 1f) {
+            fillImage.color = Color.red;
         }
     }
 }
