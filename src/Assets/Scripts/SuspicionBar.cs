@@ -17,7 +17,7 @@ public class SuspicionBar : MonoBehaviour
     }
 
     private void Start() {
-        fillImage.fillAmount = (float) gameController.Suspicion / (float) gameController.maxSuspicion;
+        fillImage.fillAmount = (float) gameController.Suspicion / gameController.maxSuspicion;
     }
 
     public void Check()
@@ -37,7 +37,7 @@ public class SuspicionBar : MonoBehaviour
     public void UpdateUI() {
         Debug.Log("Update BAR");
         StopAllCoroutines();
-        StartCoroutine(IncreaseFillToTarget((float)gameController.Suspicion /(float) gameController.maxSuspicion ));
+        StartCoroutine(IncreaseFillToTarget((float)gameController.Suspicion / gameController.maxSuspicion));
     }
 
     IEnumerator IncreaseFillToTarget(float target)
